@@ -57,6 +57,7 @@ public class HiScore : MonoBehaviour {
 		if (gameTime < 0) {
 			// Shows this round's score, not the stored highScore.
 			text.text = "Hi-Score: " + score.ToString ("f0");
+			SetHighScore ();
 
 
 
