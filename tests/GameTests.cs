@@ -115,6 +115,7 @@ public class GameTests {
 		Assert.True (hit.playerMove.enabled);
 		Assert.True (hit.boxCollider.enabled);
 
+		hit.transform.position = new Vector3 (5, -5, 0);
 		Engine.Run (30);
 		enemy.transform.position = hit.transform.position;
 		enemy.SetActive (true);
