@@ -40,4 +40,10 @@ public class EnemyMove : MonoBehaviour {
 		yield return null;
 	}
 
+	// Sent by the pool that activates this enemy once the round has started.
+	void StartTimer (float timeLeft) {
+		gameStart = true;
+		timer = timeLeft;
+	}
+
 }

@@ -41,4 +41,10 @@ public class EnemyMoveFront : MonoBehaviour {
 		yield return null;
 	}
 	
+	// Sent by the pool that activates this enemy once the round has started.
+	void StartTimer (float timeLeft) {
+		gameStart = true;
+		timer = timeLeft;
+	}
+
 }

@@ -6,6 +6,7 @@ public class EnemyObjectPool : MonoBehaviour {
 	public GameObject negaBot;
 
 	public bool gameStart = false;
+	public float timer = 30;
 
 	//Pooler
 	List<GameObject> negaBots;
@@ -31,6 +32,22 @@ public class EnemyObjectPool : MonoBehaviour {
 		InvokeRepeating ("Spawn", time, time);
 
 		}
+
+	// Update is called once per frame
+	void Update () {
+
+		if (Input.GetKeyDown (KeyCode.Mouse0)) {
+			gameStart = true;
+		}
+		if (gameStart) {
+			timer -= Time.deltaTime;
+		}
+
+		// No more enemies once the round is over.
+		if (timer < 0) {
+			CancelInvoke ();
+		}
+	}
 		
 	/// <summary>
 	/// Activates the first inactive pooled enemy at this spawner's position, and does nothing if
@@ -44,6 +61,10 @@ public class EnemyObjectPool : MonoBehaviour {
 			if(!negaBots[i].activeInHierarchy){
 				negaBots[i].transform.position = transform.position;
 				negaBots[i].SetActive(true);
+				// A pooled enemy is off at the tap, so it takes the round's time left from here.
+				if (gameStart) {
+					negaBots[i].SendMessage ("StartTimer", timer);
+				}
 				break;
 
 			}

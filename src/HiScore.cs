@@ -26,9 +26,6 @@ public class HiScore : MonoBehaviour {
 	// Use this for initialization
 	void Awake()
 	{
-		// This object survives scene reloads, so the score and timer values carry over into the
-		// next round.
-		DontDestroyOnLoad (this.gameObject);
 		highScore = PlayerPrefs.GetFloat (highScoreKey, 0);
 
 
@@ -55,9 +52,9 @@ public class HiScore : MonoBehaviour {
 		}
 
 		if (gameTime < 0) {
-			// Shows this round's score, not the stored highScore.
-			text.text = "Hi-Score: " + score.ToString ("f0");
+			// Shows the best score, this round's included.
 			SetHighScore ();
+			text.text = "Hi-Score: " + highScore.ToString ("f0");
 
 
 
@@ -96,7 +93,7 @@ public class HiScore : MonoBehaviour {
 		
 		if (score > highScore) {
 		
-		
+			highScore = score;
 			PlayerPrefs.SetFloat (highScoreKey, score);
 			PlayerPrefs.Save ();
 		}

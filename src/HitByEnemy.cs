@@ -43,8 +43,8 @@ public class HitByEnemy : MonoBehaviour {
 		}
 		if (gameStart) {
 			gameTime -= Time.deltaTime;
-			// These two timers count down without stopping during play, so the re-enable checks
-			// below fire every 0.5 s and every 1 s, not only after a hit.
+			// These two timers count down without stopping during play, and a hit starts them over,
+			// so the re-enable checks below fire 0.5 s and 1 s after the hit.
 			reenableTimer -= Time.deltaTime;
 			moveReenableTimer -= Time.deltaTime;
 		}
@@ -97,10 +97,14 @@ public class HitByEnemy : MonoBehaviour {
 		if (other.gameObject.tag == "Enemy") {
 			audioSource.Play();
 			isHit = true;
+			RefillEnableTimer ();
+			RefillMoveEnableTimer ();
 			print ("Player is hit!");
 
 			// The blink and disable toggles are cancelled after 1 s by PlayerStun, so MoveDisable
-			// runs once at 0.1 s and Blink runs about ten times.
+			// runs once at 0.1 s and Blink runs about ten times. A new hit starts the stun over.
+			StopCoroutine ("PlayerStun");
+			CancelInvoke ();
 			StartCoroutine("PlayerStun");
 
 		}

@@ -101,6 +101,9 @@ public class GameTests {
 		Application.LoadLevel ("MainScene");
 		Tap ();
 		HitByEnemy hit = Find<HitByEnemy> ();
+		// Out of the pooled enemies' way, and hit a while after the tap.
+		hit.transform.position = new Vector3 (5, -5, 0);
+		Engine.Run (0.7f);
 		GameObject enemy = Thing ("Enemy", hit.transform.position);
 		Engine.Frame (Engine.step);
 		enemy.SetActive (false);
@@ -110,12 +113,13 @@ public class GameTests {
 		Assert.False (hit.rend.enabled);
 		Assert.False (hit.playerMove.enabled);
 		Assert.False (hit.boxCollider.enabled);
-		Engine.Run (1.5f);
+		Engine.Run (0.7f);
+		Assert.False (hit.playerMove.enabled);
+		Engine.Run (0.8f);
 		Assert.True (hit.rend.enabled);
 		Assert.True (hit.playerMove.enabled);
 		Assert.True (hit.boxCollider.enabled);
 
-		hit.transform.position = new Vector3 (5, -5, 0);
 		Engine.Run (30);
 		enemy.transform.position = hit.transform.position;
 		enemy.SetActive (true);
@@ -144,15 +148,22 @@ public class GameTests {
 	public void EnemiesMoveRightOrDownUntilTheirRoundIsOver () {
 		Transform right = new GameObject ("Right").AddComponent<EnemyMove> ().transform;
 		Transform down = new GameObject ("Down").AddComponent<EnemyMoveFront> ().transform;
+		// And one from a pool, which is off at the tap.
+		GameObject negaBot = new GameObject ("NegaBot");
+		negaBot.SetActive (false);
+		negaBot.AddComponent<EnemyMoveFront> ();
+		new GameObject ("Spawner").AddComponent<EnemyObjectPool> ().negaBot = negaBot;
 		Tap ();
 		Engine.Run (0.98f);
 		Assert.InRange (right.position.x, 4.99f, 7.01f);
 		Assert.Equal (-5, down.position.y, 2);
 		Engine.Run (29.1f);
-		Vector3 rightEnd = right.position, downEnd = down.position;
+		Transform pooled = Object.FindObjectsOfType<EnemyMoveFront> ().Last ().transform;
+		Vector3 rightEnd = right.position, downEnd = down.position, pooledEnd = pooled.position;
 		Engine.Run (1);
 		Assert.Equal (rightEnd, right.position);
 		Assert.Equal (downEnd, down.position);
+		Assert.Equal (pooledEnd, pooled.position);
 	}
 
 	[Fact]
@@ -196,6 +207,7 @@ public class GameTests {
 		PlayRound (2);
 		Engine.Run (1);
 		Assert.Equal ("HighScore=20", File.ReadAllText (PlayerPrefs.path).Trim ());
+		Assert.Equal ("Hi-Score: 20", Find<HiScore> ().text.text);
 	}
 
 	[Fact]
@@ -212,5 +224,6 @@ public class GameTests {
 		Engine.Frame (Engine.step);
 		Assert.NotSame (playAgain, Find<PlayAgain> ());
 		Assert.Equal ("Tap to Start!", Find<TapToStart> ().text.text);
+		Assert.Single (Object.FindObjectsOfType<HiScore> ());
 	}
 }

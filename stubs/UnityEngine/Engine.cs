@@ -88,9 +88,9 @@ namespace UnityEngine {
 
 		public static void LoadLevel (string name) {
 			foreach (GameObject o in GameObject.objects)
-				if (!o.keep) o.active = false;
-			GameObject.objects.RemoveAll (o => !o.keep);
-			MonoBehaviour.calls.RemoveAll (call => !call.target.gameObject.keep);
+				o.active = false;
+			GameObject.objects.Clear ();
+			MonoBehaviour.calls.Clear ();
 			scenes[name] ();
 		}
 	}

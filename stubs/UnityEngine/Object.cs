@@ -22,10 +22,6 @@ namespace UnityEngine {
 			return copy;
 		}
 
-		public static void DontDestroyOnLoad (Object target) {
-			((GameObject)target).keep = true;
-		}
-
 		// Components of type T on the scene's active objects.
 		public static T[] FindObjectsOfType<T> () where T : Object {
 			return GameObject.objects.Where (o => o.active).SelectMany (o => o.components).OfType<T> ().ToArray ();
@@ -35,7 +31,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal List<Component> components = new List<Component> ();
-		internal bool active = true, keep;
+		internal bool active = true;
 
 		public string tag;
 		public Transform transform = new Transform ();
@@ -66,6 +62,10 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () {
 			return components.OfType<T> ().FirstOrDefault ();
+		}
+
+		public void SendMessage (string methodName, object value) {
+			Send (methodName, value);
 		}
 
 		internal void Send (string message, params object[] args) {
