@@ -37,7 +37,6 @@ public class HiScore : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		BoxCollider2D PlayerCollider = player.GetComponent<BoxCollider2D> ();
 
 	}
 	
